@@ -942,8 +942,8 @@ namespace Selderix
                                 demographicsSearchResult.participant.contactInformation = new IndividualInformation();
                                 demographicsSearchResult.participant.contactInformation.contactInformation = new ParticipantDemographics();
                             }
-                            // The address is built with an initializer. The "USA" value here goes
-                            // into companyName, while ProcessAccountInfoResponse sets countryCode.
+                            // The address is built with an initializer. Like ProcessAccountInfoResponse,
+                            // it is typed "STATEMENT" with country "USA".
                             demographicsSearchResult.participant.contactInformation.contactInformation.addresses = new Collection<Address>()
                             {
                                 new Address()
@@ -951,7 +951,7 @@ namespace Selderix
                                     addressLine1 = selderixResults.LKRESPOUTPUTAREA.LKRESPADDRSTREET,
                                     addressType = "STATEMENT",
                                     city = selderixResults.LKRESPOUTPUTAREA.LKRESPADDRCITY,
-                                    companyName="USA",
+                                    countryCode="USA",
                                     postalCode = selderixResults.LKRESPOUTPUTAREA.LKRESPADDRZIP,
                                     stateProvince = selderixResults.LKRESPOUTPUTAREA.LKRESPADDRSTATE                                    
                                 }
@@ -2692,10 +2692,10 @@ namespace Selderix
                     serializer.Serialize( stringWriter, objToSerialize, xns );
                     value = stringWriter.ToString();
 
-                    // StringWriter reports UTF-16, so the output starts with the 39-character
-                    // declaration <?xml version="1.0" encoding="utf-16"?> plus a CR/LF. Skipping
-                    // 41 characters drops exactly that.
-                    value = value.Substring( 41 );
+                    // StringWriter reports UTF-16, so the output starts with the declaration
+                    // <?xml version="1.0" encoding="utf-16"?> and a line break, "\r\n" or "\n"
+                    // by platform. Cutting at the next '<' drops exactly that.
+                    value = value.Substring( value.IndexOf( '<', 1 ) );
                 }
             }
             catch
