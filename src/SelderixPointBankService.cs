@@ -545,7 +545,8 @@ namespace Selderix
             // Demographics. Item and amount fields are zero-filled placeholders.
             ObvifenRequest accountInfoRequest = new ObvifenRequest();
 
-            Random random = new Random();
+            // Seeded from a new Guid, not the clock, so two lookups in the same tick differ.
+            Random random = new Random(Guid.NewGuid().GetHashCode());
             // Client transaction number for a lookup with no invoice. It is the product of two
             // values in 0–99999, so at most 10 digits, left-padded to 10. For example 123 × 4567 =
             // 561741 gives "0000561741".
