@@ -320,17 +320,17 @@ namespace Selderix
 
                 pointBalanceResponse = this.InitializePointBalanceResponse();
 
-                ObvifenRequest txSalesInformationRequest = null;
+                ObvifenRequest selderixRequest = null;
                 ServiceStatus aStatusMessage = this.ValidatePointBalanceRequest();
                 
                 // Success is recognised by comparing numeric codes parsed from the first '|'
                 // segment of the ErrorFields strings, not by comparing the strings.
                 if (aStatusMessage.StatusCode == GetStatusCodeFromErrorMessage(ErrorFields.SUCCESS))
                 {
-                    txSalesInformationRequest = this.BuildAccountInfoRequest( participantIdentity, appData );
+                    selderixRequest = this.BuildAccountInfoRequest( participantIdentity, appData );
                     // Balance and account info use the same BAL request. Only the mapping of the
                     // reply differs.
-                    pointBalanceResponse= this.ProcessPointBalanceResponse( txSalesInformationRequest, participantIdentity, appData );
+                    pointBalanceResponse= this.ProcessPointBalanceResponse( selderixRequest, participantIdentity, appData );
                 }
                 else
                 {
@@ -473,13 +473,13 @@ namespace Selderix
                 aAccountInfoSearchResult = this.InitializeAccountInfoResponse();
                 var aStatusMessage = this.ValidateAccountInfoRequest();
 
-                ObvifenRequest txSalesInformationRequest = null;                
+                ObvifenRequest selderixRequest = null;                
                 if ( aStatusMessage.StatusCode == GetStatusCodeFromErrorMessage( ErrorFields.SUCCESS ) )
                 {
                     // Without a participantIdentity no account number or client id is set, and the
                     // request still goes out.
-                    txSalesInformationRequest = this.BuildAccountInfoRequest( participantIdentity, appData );
-                    aAccountInfoSearchResult = this.ProcessAccountInfoResponse( txSalesInformationRequest, participantIdentity, appData );
+                    selderixRequest = this.BuildAccountInfoRequest( participantIdentity, appData );
+                    aAccountInfoSearchResult = this.ProcessAccountInfoResponse( selderixRequest, participantIdentity, appData );
                 }
                 else
                 {
@@ -817,11 +817,11 @@ namespace Selderix
                 demographicsSearchResult = this.InitializeDemographicsResponse();
                 var aStatusMessage = this.ValidateDemographicRequest();
 
-                ObvifenRequest txSalesInformationRequest = null;
+                ObvifenRequest selderixRequest = null;
                 if (aStatusMessage.StatusCode == GetStatusCodeFromErrorMessage(ErrorFields.SUCCESS))
                 {
-                    txSalesInformationRequest = this.BuildAccountInfoRequest(participantIdentity, applicationData);
-                    demographicsSearchResult = this.ProcessDemographicsResponse(txSalesInformationRequest,participantIdentity,applicationData);
+                    selderixRequest = this.BuildAccountInfoRequest(participantIdentity, applicationData);
+                    demographicsSearchResult = this.ProcessDemographicsResponse(selderixRequest,participantIdentity,applicationData);
                 }
                 else
                 {
@@ -1007,13 +1007,13 @@ namespace Selderix
                 redeemPointsSearchResult = this.InitializeRedeemPointsResponse();
                 var aStatusMessage = this.ValidateRedeemPointsRequest();
 
-                ObvifenRequest txSalesInformationRequest = null;
+                ObvifenRequest selderixRequest = null;
                 if (aStatusMessage.StatusCode == GetStatusCodeFromErrorMessage(ErrorFields.SUCCESS))
                 {
                     // The built request is passed on as is. When the options are null, the request
                     // carries no body or credentials.
-                    txSalesInformationRequest = this.BuildRedeemPointsRequest(redeemPointsRequest, applicationData);
-                    redeemPointsSearchResult = this.ProcessRedeemPointsResponse(txSalesInformationRequest, redeemPointsRequest, applicationData);
+                    selderixRequest = this.BuildRedeemPointsRequest(redeemPointsRequest, applicationData);
+                    redeemPointsSearchResult = this.ProcessRedeemPointsResponse(selderixRequest, redeemPointsRequest, applicationData);
                 }
                 else
                 {
@@ -1075,7 +1075,7 @@ namespace Selderix
         {
             // Builds the settlement request for a redemption. Field widths and formats follow the
             // fixed-width partner layout.
-            ObvifenRequest txSalesInformationRequest = new ObvifenRequest();
+            ObvifenRequest selderixRequest = new ObvifenRequest();
 
             try
             {
@@ -1275,8 +1275,8 @@ namespace Selderix
                     
                     // Credentials are set only inside the null check, so a null options object
                     // yields a request without zAuthPwd.
-                    txSalesInformationRequest.zAuthPwd = this.GetAuthenticationDetails();
-                    txSalesInformationRequest.Obvifen = aObvifen;
+                    selderixRequest.zAuthPwd = this.GetAuthenticationDetails();
+                    selderixRequest.Obvifen = aObvifen;
                 }
             }
             catch
@@ -1284,7 +1284,7 @@ namespace Selderix
                 throw;
             }
 
-            return txSalesInformationRequest;
+            return selderixRequest;
         }
 
         /// <summary>
@@ -1445,11 +1445,11 @@ namespace Selderix
                 // here rather than in the builder.
                 var aStatusMessage = this.ValidateCancelPointsRequest(cancelPointsRequest.participantIdentity);
 
-                ObvifenRequest txSalesInformationRequest = null;
+                ObvifenRequest selderixRequest = null;
                 if (aStatusMessage.StatusCode == GetStatusCodeFromErrorMessage(ErrorFields.SUCCESS))
                 {
-                    txSalesInformationRequest = this.BuildCancelPointsRequest(cancelPointsRequest, applicationData);
-                    cancelPointsSearchResult = this.ProcessCancelPointsResponse(txSalesInformationRequest, cancelPointsRequest, applicationData);
+                    selderixRequest = this.BuildCancelPointsRequest(cancelPointsRequest, applicationData);
+                    cancelPointsSearchResult = this.ProcessCancelPointsResponse(selderixRequest, cancelPointsRequest, applicationData);
                 }
                 else
                 {
@@ -1515,7 +1515,7 @@ namespace Selderix
         {
             // Same layout as the redemption request except for the original order id, the original
             // auth code and flag "C". The item mapping is repeated verbatim.
-            ObvifenRequest txSalesInformationRequest = new ObvifenRequest();
+            ObvifenRequest selderixRequest = new ObvifenRequest();
 
             try
             {
@@ -1675,15 +1675,15 @@ namespace Selderix
                 #endregion
                 // Unlike the redemption builder, credentials are set even when the options are
                 // null.
-                txSalesInformationRequest.zAuthPwd = this.GetAuthenticationDetails();
-                txSalesInformationRequest.Obvifen = aObvifen;
+                selderixRequest.zAuthPwd = this.GetAuthenticationDetails();
+                selderixRequest.Obvifen = aObvifen;
             }
             catch
             {
                 throw;
             }
 
-            return txSalesInformationRequest;
+            return selderixRequest;
         }
 
         /// <summary>
@@ -1840,11 +1840,11 @@ namespace Selderix
                 returnPointsSearchResult = this.InitializeReturnPointsResponse();
                 var aStatusMessage = this.ValidateReturnPointsRequest();
 
-                ObvifenRequest txSalesInformationRequest = null;
+                ObvifenRequest selderixRequest = null;
                 if (aStatusMessage.StatusCode == GetStatusCodeFromErrorMessage(ErrorFields.SUCCESS))
                 {
-                    txSalesInformationRequest = this.BuildReturnPointsRequest(returnPointsRequest, applicationData);
-                    returnPointsSearchResult = this.ProcessReturnPointsResponse(txSalesInformationRequest, returnPointsRequest, applicationData);
+                    selderixRequest = this.BuildReturnPointsRequest(returnPointsRequest, applicationData);
+                    returnPointsSearchResult = this.ProcessReturnPointsResponse(selderixRequest, returnPointsRequest, applicationData);
                 }
                 else
                 {
@@ -1908,7 +1908,7 @@ namespace Selderix
         {
             // Unlike redeem and cancel, item details are built whenever the items collection is
             // non-null. An empty collection therefore sends an empty array with NUMITEMS "000".
-            ObvifenRequest txSalesInformationRequest = new ObvifenRequest();
+            ObvifenRequest selderixRequest = new ObvifenRequest();
 
             try
             {
@@ -2057,15 +2057,15 @@ namespace Selderix
                     }
                 }
                 #endregion
-                txSalesInformationRequest.zAuthPwd = this.GetAuthenticationDetails();
-                txSalesInformationRequest.Obvifen = aObvifen;
+                selderixRequest.zAuthPwd = this.GetAuthenticationDetails();
+                selderixRequest.Obvifen = aObvifen;
             }
             catch
             {
                 throw;
             }
 
-            return txSalesInformationRequest;
+            return selderixRequest;
         }
 
         /// <summary>
