@@ -658,37 +658,37 @@ namespace Selderix
                                 // Split on one space keeps empty entries, so "JOHN  SMITH" (two
                                 // spaces) splits into "JOHN", "", "SMITH". The middle entry is not
                                 // length 1, so the last name becomes " SMITH".
-                                string[] pResult = aObvifenResult.LKRESPOUTPUTAREA.LKRESPACCOUNTNAME.Split(delimiter);
+                                string[] nameWords = aObvifenResult.LKRESPOUTPUTAREA.LKRESPACCOUNTNAME.Split(delimiter);
                                 aAccountInfoSearchResult.participant.contactInformation = new IndividualInformation();
                                 aAccountInfoSearchResult.participant.contactInformation.contactInformation = new ParticipantDemographics();
                                 aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName = new ContactName();
-                                if ( pResult != null )
+                                if ( nameWords != null )
                                 {
                                     int wordIndex = 0;
                                     // With two or more words the first is the first name and the
                                     // last name starts at index 1.
-                                    if ( pResult.Length >= 2 )
+                                    if ( nameWords.Length >= 2 )
                                     {
-                                        aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.firstName = pResult[0];
+                                        aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.firstName = nameWords[0];
                                         wordIndex = 1;
                                     }
                                     // The second word counts as a middle initial only when there
                                     // are at least three words and it is exactly one character
                                     // long.
-                                    if ( pResult.Length >= 3 && pResult[1]!=null)
+                                    if ( nameWords.Length >= 3 && nameWords[1]!=null)
                                     {
-                                        if(pResult[1].Length==1)
+                                        if(nameWords[1].Length==1)
                                         {
-                                            aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.middleInitial = pResult[1];
+                                            aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.middleInitial = nameWords[1];
                                             wordIndex = 2;
                                         }
                                     }
-                                    aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.lastName = pResult[wordIndex];
+                                    aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.lastName = nameWords[wordIndex];
                                     // Every word after the last-name start is appended with a
                                     // single space, so multi-word surnames are kept.
-                                    while ((++wordIndex) < pResult.Length)
+                                    while ((++wordIndex) < nameWords.Length)
                                     {
-                                        aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.lastName += " " + pResult[wordIndex];
+                                        aAccountInfoSearchResult.participant.contactInformation.contactInformation.contactName.lastName += " " + nameWords[wordIndex];
                                     }                                      
                                 }
                             }
@@ -909,30 +909,30 @@ namespace Selderix
                             if (!string.IsNullOrEmpty(selderixResults.LKRESPOUTPUTAREA.LKRESPACCOUNTNAME))
                             { 
                                 char delimiter = ' ';
-                                string[] pResult = selderixResults.LKRESPOUTPUTAREA.LKRESPACCOUNTNAME.Split(delimiter);
+                                string[] nameWords = selderixResults.LKRESPOUTPUTAREA.LKRESPACCOUNTNAME.Split(delimiter);
                                 demographicsSearchResult.participant.contactInformation = new IndividualInformation();
                                 demographicsSearchResult.participant.contactInformation.contactInformation = new ParticipantDemographics();
                                 demographicsSearchResult.participant.contactInformation.contactInformation.contactName = new ContactName();
-                                if (pResult != null)
+                                if (nameWords != null)
                                 {
                                     int wordIndex = 0;
-                                    if (pResult.Length >= 2)
+                                    if (nameWords.Length >= 2)
                                     {
-                                        demographicsSearchResult.participant.contactInformation.contactInformation.contactName.firstName = pResult[0];
+                                        demographicsSearchResult.participant.contactInformation.contactInformation.contactName.firstName = nameWords[0];
                                         wordIndex = 1;
                                     }
-                                    if (pResult.Length >= 3 && pResult[1] != null)
+                                    if (nameWords.Length >= 3 && nameWords[1] != null)
                                     {
-                                        if (pResult[1].Length == 1)
+                                        if (nameWords[1].Length == 1)
                                         {
-                                            demographicsSearchResult.participant.contactInformation.contactInformation.contactName.middleInitial = pResult[1];
+                                            demographicsSearchResult.participant.contactInformation.contactInformation.contactName.middleInitial = nameWords[1];
                                             wordIndex = 2;
                                         }
                                     }
-                                    demographicsSearchResult.participant.contactInformation.contactInformation.contactName.lastName = pResult[wordIndex];
-                                    while ((++wordIndex) < pResult.Length)
+                                    demographicsSearchResult.participant.contactInformation.contactInformation.contactName.lastName = nameWords[wordIndex];
+                                    while ((++wordIndex) < nameWords.Length)
                                     {
-                                        demographicsSearchResult.participant.contactInformation.contactInformation.contactName.lastName += " " + pResult[wordIndex];
+                                        demographicsSearchResult.participant.contactInformation.contactInformation.contactName.lastName += " " + nameWords[wordIndex];
                                     }
                                 }
                             }
