@@ -2564,13 +2564,13 @@ namespace Selderix
         {
             // The SensitiveInfo setting is a ';'-separated list of "namespace|path|depth|action"
             // entries. Only the action "CLEAR" does anything.
-            string sensitivepath = string.Empty;
+            string sensitiveInfo = string.Empty;
             string[] arfilter = null;
             string[] arvalues = null;
-            string path = string.Empty;
+            string namespaceUri = string.Empty;
             string nodepath = string.Empty;
             string depth = string.Empty;
-            string sense = string.Empty;
+            string action = string.Empty;
             string returnMessage = string.Empty;
             try
             {
@@ -2593,14 +2593,14 @@ namespace Selderix
                     // value.
                     if ( ConfigurationManager.AppSettings["SensitiveInfo"] != null )
                     {
-                        sensitivepath = ConfigurationManager.AppSettings["SensitiveInfo"].ToString();
+                        sensitiveInfo = ConfigurationManager.AppSettings["SensitiveInfo"];
                     }
                     //Check for nodes to be masked
-                    if ( !string.IsNullOrWhiteSpace( sensitivepath ) && xReader != null )
+                    if ( !string.IsNullOrWhiteSpace( sensitiveInfo ) && xReader != null )
                     {
                         XmlNameTable nt = xReader.NameTable;
                         XmlNamespaceManager xnm = new XmlNamespaceManager( nt );
-                        arfilter = sensitivepath.Split( new char[] { ';' } );
+                        arfilter = sensitiveInfo.Split( new char[] { ';' } );
                         //Loop through list of nodes to be masked
                         if ( arfilter != null && arfilter.Length > 0 )
                         {
@@ -2613,14 +2613,14 @@ namespace Selderix
                                 if ( arvalues != null && arvalues.Length > 3 )
                                 {
                                     //Get Values
-                                    path = arvalues[0].ToString();
-                                    nodepath = arvalues[1].ToString();
-                                    depth = arvalues[2].ToString();
-                                    sense = arvalues[3].ToString();
+                                    namespaceUri = arvalues[0];
+                                    nodepath = arvalues[1];
+                                    depth = arvalues[2];
+                                    action = arvalues[3];
                                     if ( int.TryParse( depth, out int n ) )
                                     {
                                         //Set Namespace
-                                        xnm.AddNamespace( "a", path );
+                                        xnm.AddNamespace( "a", namespaceUri );
                                         //Set the format as required by GetElements
                                         nodepath = nodepath.Replace( "/", "/a:" );
                                         //Get Node to be masked
@@ -2630,7 +2630,7 @@ namespace Selderix
                                             //Check if the node is to be masked
                                             foreach ( var match in matches.Where( ( xe ) => xe.AncestorsAndSelf().Count().Equals( n ) ) )
                                             {
-                                                if ( match != null && sense == "CLEAR" )
+                                                if ( match != null && action == "CLEAR" )
                                                 {
                                                     // Empties the element's text in the parsed copy. The
                                                     // request object that is sent is not touched.
