@@ -2716,21 +2716,20 @@ namespace Selderix
         /// <returns></returns>
         private IEvent InitializeEvent(string serviceCode, string clientName, IEvent parentEvent)
         {
-            // This local shadows the marsEvent field. The field is left unchanged here.
-            IEvent marsEvent = null;
+            IEvent childEvent = null;
 
             try
             {
-                marsEvent = new global::Obvifen.MMS.Entities.Performance.MMSEvent();
-                marsEvent.ParentEvent = parentEvent as global::Obvifen.MMS.Entities.Performance.MMSEvent;
-                marsEvent.EventID = Guid.NewGuid();
+                childEvent = new global::Obvifen.MMS.Entities.Performance.MMSEvent();
+                childEvent.ParentEvent = parentEvent as global::Obvifen.MMS.Entities.Performance.MMSEvent;
+                childEvent.EventID = Guid.NewGuid();
                 // The child event keeps the parent's transaction id, so provider calls can be
                 // traced back to the platform transaction. A null parent throws here.
-                marsEvent.TransactionID = parentEvent.TransactionID;
-                marsEvent.ServiceID = EventServiceHelper.GetServiceIdFromServiceCode(serviceCode);
-                marsEvent.ClientName = clientName;
-                marsEvent.StartDateTime = DateTime.Now;
-                marsEvent.Mode = Mode.Start;
+                childEvent.TransactionID = parentEvent.TransactionID;
+                childEvent.ServiceID = EventServiceHelper.GetServiceIdFromServiceCode(serviceCode);
+                childEvent.ClientName = clientName;
+                childEvent.StartDateTime = DateTime.Now;
+                childEvent.Mode = Mode.Start;
 
             }
             catch
@@ -2738,7 +2737,7 @@ namespace Selderix
                 throw;
             }
 
-            return marsEvent;
+            return childEvent;
         }
 
         /// <summary>
