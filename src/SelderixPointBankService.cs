@@ -550,7 +550,7 @@ namespace Selderix
             // Client transaction number for a lookup with no invoice. It is the product of two
             // values in 0–99999, so at most 10 digits, left-padded to 10. For example 123 × 4567 =
             // 561741 gives "0000561741".
-            string randomNumber = ((long)random.Next(0, 100000) * (long)random.Next(0, 100000)).ToString().PadLeft(10, '0');
+            string randomNumber = ((long)random.Next(0, 100000) * random.Next(0, 100000)).ToString().PadLeft(10, '0');
             try
             {
                 var aObvifen = new Obvifen();
@@ -646,7 +646,7 @@ namespace Selderix
                             aAccountInfoSearchResult.participant.participantConfigurations = new global::Obvifen.MMS.Entities.PointsBank.ParticipantConfigurations(); 
                             // The account name is kept whole here as well as split into a contact
                             // name below.
-                            aAccountInfoSearchResult.participant.participantConfigurations.accountName = aObvifenResult.LKRESPOUTPUTAREA.LKRESPACCOUNTNAME;;                            
+                            aAccountInfoSearchResult.participant.participantConfigurations.accountName = aObvifenResult.LKRESPOUTPUTAREA.LKRESPACCOUNTNAME;                            
                             aAccountInfoSearchResult.participant.participantConfigurations.anonymousParticipant = false;
                             aAccountInfoSearchResult.participant.participantConfigurations.allowLogin = true;
                             aAccountInfoSearchResult.participant.participantConfigurations.allowRedemption = true;
@@ -986,7 +986,7 @@ namespace Selderix
         }
         #endregion
 
-        #region IPointbankRedemption lansaction BusinessLogic
+        #region IPointbankRedemption transaction BusinessLogic
 
         /// <summary>
         /// This method is to redeem points for the participant by calling the Selderix service 
@@ -1364,7 +1364,7 @@ namespace Selderix
                     aRedeemPointsSearchResult.status = aStatusMessage;
                 }
             }
-            catch (Exception exception)
+            catch
             {
                 throw;
             }
@@ -2302,7 +2302,7 @@ namespace Selderix
                                 // Each parameter key is replaced by its value inside the template.
                                 // Braces are removed after every replacement, so "{ErrorCode}"
                                 // with ErrorCode=500 becomes "500".
-                                detailedMessage = detailedMessage.Replace( string.Format( "{0}", eachParm.Key ), eachParm.Value );
+                                detailedMessage = detailedMessage.Replace( eachParm.Key, eachParm.Value );
                                 detailedMessage = detailedMessage.Replace( "{", "" );
                                 detailedMessage = detailedMessage.Replace( "}", "" );
                             }
