@@ -1,4 +1,4 @@
-// The start: the host framework's part and no more. It reads the operation's input from an XML
+// A small host: the host framework's part and no more. It reads the operation's input from an XML
 // file into the entity type its root element names, wraps it with a new event and application
 // data, calls the plug-in's operation by name as the host does, and prints the result as XML.
 namespace Example

@@ -7,7 +7,7 @@ namespace Selderix.Tests
     using static Inputs;
     using static PartnerService;
 
-    /// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+    /// <summary>The rules, branches and error paths that the operations rest on.</summary>
     [Collection("partner")]
     public class RuleTests
     {

@@ -7,14 +7,14 @@ namespace Selderix.Tests
     using static Inputs;
     using static PartnerService;
 
-    /// <summary>One test a job, each through the operation the host calls.</summary>
+    /// <summary>One test for each operation, each called as the host calls it.</summary>
     [Collection("partner")]
-    public class JobTests
+    public class OperationTests
     {
         private static readonly string[] CustomValues = { "CUSTOM VALUE1=BR01", "CUSTOM VALUE2=DS17", "CUSTOM VALUE3=GOLD" };
         private readonly PartnerService partner;
 
-        public JobTests(PartnerService partner)
+        public OperationTests(PartnerService partner)
         {
             this.partner = partner;
         }
